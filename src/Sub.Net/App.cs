@@ -1,0 +1,8 @@
+namespace Sub.Net
+{
+    using System.Windows;
+
+    public partial class App : Application
+    {
+    }
+}
