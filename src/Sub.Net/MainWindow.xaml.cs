@@ -63,7 +63,6 @@ namespace Sub.Net
         {
             int octet = 0; // starts var all subnet octets;
             int markval = this.maskval(mask); // finds determining octet mask value
-            int sm = mask; // holds mask value
 
             if (markval == 0)
             {
@@ -101,18 +100,18 @@ namespace Sub.Net
             string mask0 = octet.ToString();
             string ams = "";
 
-            if (sm > 23)
+            if (mask > 23)
             {
                 ams = "255255255" + mask0;
                 this.aipsm = "255.255.255." + mask0;
             }
 
-            else if (sm < 24 && sm > 15)
+            else if (mask < 24 && mask > 15)
             {
                 ams = "255255" + mask0 + "0";
                 this.aipsm = "255.255." + mask0 + ".0";
             }
-            else if (sm < 16)
+            else if (mask < 16)
             {
                 ams = "255" + mask0 + "00";
                 this.aipsm = "255." + mask0 + ".0.0";
@@ -222,7 +221,6 @@ namespace Sub.Net
         /// </summary>
         public int netaddress(int add, int mask)
         {
-            int temp = add;
             int markval = this.maskval(mask);
             int netadd = 0;
             if (markval == 0)
@@ -232,37 +230,37 @@ namespace Sub.Net
             }
             else if (markval == 1)
             {
-                netadd = (temp / 128);
+                netadd = (add / 128);
                 netadd = netadd * 128;
             }
             else if (markval == 2)
             {
-                netadd = temp / 64;
+                netadd = add / 64;
                 netadd = netadd * 64;
             }
             else if (markval == 3)
             {
-                netadd = temp / 32;
+                netadd = add / 32;
                 netadd = netadd * 32;
             }
             else if (markval == 4)
             {
-                netadd = temp / 16;
+                netadd = add / 16;
                 netadd = netadd * 16;
             }
             else if (markval == 5)
             {
-                netadd = temp / 8;
+                netadd = add / 8;
                 netadd = netadd * 8;
             }
             else if (markval == 6)
             {
-                netadd = temp / 4;
+                netadd = add / 4;
                 netadd = netadd * 4;
             }
             else if (markval == 7)
             {
-                netadd = temp / 2;
+                netadd = add / 2;
                 netadd = netadd * 2;
             }
 
